@@ -1,0 +1,25 @@
+using System;
+using System.Net;
+
+namespace CodeArts.Net
+{
+    /// <summary>
+    /// 支持尝试的请求对象。
+    /// </summary>
+    public interface ITryRequestable : ICatchRequestable, IRequestable<string>, ICastRequestable
+    {
+        /// <summary>
+        /// 尝试。
+        /// </summary>
+        /// <param name="catchError">尝试过程中如果出现轻微错误则触发的回调。</param>
+        /// <returns>支持尝试的请求对象</returns>
+        ICatchRequestable Catch(Action<WebException> catchError);
+
+        /// <summary>
+        /// 尝试。
+        /// </summary>
+        /// <param name="catchError">尝试过程中如果出现轻微错误则触发的回调。返回请求响应数据。</param>
+        /// <returns>支持尝试的请求对象</returns>
+        ICatchRequestable Catch(Func<WebException, string> catchError);
+    }
+}
