@@ -22,4 +22,31 @@ namespace CodeArts.Net
         /// <returns>支持尝试的请求对象</returns>
         ICatchRequestable Catch(Func<WebException, string> catchError);
     }
+
+    /// <summary>
+    /// 请求对象。
+    /// </summary>
+    /// <typeparam name="T">响应数据类型。</typeparam>
+    public interface IRequestable<T>
+    {
+        /// <summary>
+        /// 发送 GET 请求。
+        /// </summary>
+        /// <returns>响应数据。</returns>
+        T Get();
+    }
+
+    /// <summary>
+    /// 支持捕获错误的请求对象。
+    /// </summary>
+    public interface ICatchRequestable : IRequestable<string>
+    {
+    }
+
+    /// <summary>
+    /// 支持转换的请求对象。
+    /// </summary>
+    public interface ICastRequestable
+    {
+    }
 }
